@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Testing : MonoBehaviour {
+	GameObject Car = null;
+	Collider  carCollider;
+	GameObject FLTyre,FRTyre,RLTyre,RRTyre;
+	
+	// Use this for initialization
+	void Start () {
+		FLTyre = GameObject.Find("WheelFL");
+		FRTyre = GameObject.Find("WheelFR");
+		RLTyre = GameObject.Find("WheelRL");
+		RRTyre = GameObject.Find("WheelRR");
+	}
+	void OnDrawGizmos()
+	{
+		Gizmos.color = Color.yellow;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(isPointlieInRect(new Vector3(FLTyre.transform.position.x,FLTyre.transform.position.y,FLTyre.transform.position.z))){
+			
+			if(isPointlieInRect(new Vector3(RLTyre.transform.position.x,RLTyre.transform.position.y,RLTyre.transform.position.z)))
+			{
+				Debug.Log("You win !");
+			}
+			
+		}
+	}
+
+	bool isPointlieInRect (Vector3 points)
+	{
+		
+		if(this.gameObject.collider.bounds.Contains(points))
+		{
+			return true;
+		}
+		
+		return false;
+
+	}
+}
