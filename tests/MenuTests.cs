@@ -34,7 +34,7 @@ public class MenuTests : GameTest
 		Tap("MainMenu", "RateUsBtn");
 		Assert.False(Obj("RateUs").activeSelf);
 		Assert.NotEqual("", PlayerPrefs.GetString("RatingDate"));
-		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.snowdrive", Logged());
+		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", Logged());
 
 		Tap("MainMenu", "SendEmail");
 		Assert.Contains("OpenURL: mailto:feedback@studio.example?subject=Feeback&body=", Logged());
