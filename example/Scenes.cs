@@ -36,7 +36,7 @@ public static class Scenes
 		return zone;
 	}
 
-	static void Sound(string name, GameObject parent = null) { Make(name, 0, 0, 0, parent).AddComponent<AudioSource>(); }
+	static void Sound(string name) { Make(name).AddComponent<AudioSource>(); }
 
 	static void Ads()
 	{

@@ -33,7 +33,7 @@ namespace UnityEngine
 			if (obj is GameObject g)
 			{
 				foreach (Transform child in g.transform) Destroy(child.gameObject);
-				foreach (var b in g.components.OfType<MonoBehaviour>()) if (g.activeInHierarchy) Engine.Call(b, "OnDisable");
+				if (g.activeInHierarchy) foreach (var b in g.components.OfType<MonoBehaviour>().ToList()) Engine.Call(b, "OnDisable");
 				GameObject.all.Remove(g);
 			}
 			else if (obj is Component c)
@@ -121,7 +121,7 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -366,9 +366,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) { Resume(owner, routine); }
-
-		static void Resume(MonoBehaviour owner, IEnumerator routine)
+		// Runs a coroutine up to its next yield, and keeps it until that wait is over.
+		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
 			try
 			{
@@ -391,7 +390,7 @@ namespace UnityEngine
 				for (int i = 0; i < args.Length; i++)
 					if (args[i] is IConvertible && !types[i].ParameterType.IsInstanceOfType(args[i])) args[i] = Convert.ChangeType(args[i], types[i].ParameterType);
 				var result = method.Invoke(b, args);
-				if (result is IEnumerator routine) StartCoroutine(b, routine);
+				if (result is IEnumerator routine) Resume(b, routine);
 				return result;
 			}
 			catch (Exception e) { Report(b, e is TargetInvocationException ? e.InnerException : e); return null; }

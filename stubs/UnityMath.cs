@@ -42,8 +42,6 @@ namespace UnityEngine
 			return new Quaternion(N.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
 		}
 
-		internal static Quaternion Euler(Vector3 angles) { return Euler(angles.x, angles.y, angles.z); }
-
 		// Turns +z to the direction, keeping up as up.
 		public static Quaternion LookRotation(Vector3 forward)
 		{
