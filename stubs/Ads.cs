@@ -24,6 +24,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { Debug.Log("[AdMob] banner loaded: " + adUnitId); }
 		public void Show() { Debug.Log("[AdMob] banner shown: " + adUnitId); }
 		public void Hide() { Debug.Log("[AdMob] banner hidden: " + adUnitId); }
+		public void Destroy() { Debug.Log("[AdMob] banner destroyed: " + adUnitId); }
 	}
 
 	public class InterstitialAd
@@ -32,6 +33,7 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 		public void LoadAd(AdRequest request) { Debug.Log("[AdMob] interstitial loaded: " + adUnitId); }
 		public void Show() { Debug.Log("[AdMob] interstitial shown: " + adUnitId); }
+		public void Destroy() { Debug.Log("[AdMob] interstitial destroyed: " + adUnitId); }
 	}
 }
 

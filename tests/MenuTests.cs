@@ -97,6 +97,14 @@ public class MenuTests : GameTest
 		string log = Logged();
 		Assert.DoesNotContain("[Heyzap] interstitial shown", log);
 		Assert.DoesNotContain("[AdMob] interstitial shown", log);
+
+		// The next start, with the ads removed before it: the alert scene shows no alert.
+		AdsHandler.Instance.FirstTimeFlag = false;
+		AdsHandler.Instance.obj = null;
+		Load(1);
+		log = Logged();
+		Assert.DoesNotContain("showAlert", log);
+		Assert.DoesNotContain("Exception", log);
 	}
 
 	[Fact]

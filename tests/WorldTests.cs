@@ -18,6 +18,8 @@ public class WorldTests : GameTest
 			string log = Logged();
 			menu.Add(log.Contains("showLeadBoltInterstitial") ? "Leadbolt" : log.Contains("[Chartboost] interstitial shown") ? "Chartboost" : "none");
 			Assert.Equal(i == 0 ? 1 : 0, Count(log, "[Heyzap] started"));
+			// Each scene's banner replaces the one before.
+			if (i > 0) Assert.Equal(1, Count(log, "[AdMob] banner destroyed"));
 		}
 		Assert.Equal(new[] { "none", "Leadbolt", "Chartboost", "none" }, menu);
 

@@ -21,7 +21,9 @@ public class Controlls : MonoBehaviour
 		isDriveEnabled = true ;
 		AudioListener.pause = false ;
 		// SetCurrentCamera adds one before testing, so starting at 1 lands on 2 and enables camera
-		// 0.
+		// 0. Flags left set by a pause, win or game over before a reload would make it skip.
+		GameManager.Instance.pauseStatus = false ;
+		GameManager.Instance.gameoverStatus = false ;
 		GameManager.Instance.currentCamera = 1 ;
 		SetCurrentCamera ();
 		GameManager.Instance.numBoxes = 0 ;
@@ -120,8 +122,9 @@ public class Controlls : MonoBehaviour
 		}
 		else if((GameManager.Instance.startTimer && !GameManager.Instance.pauseStatus) && GameManager.Instance.selectedMode == 2)
 		{
-			// Remaining seconds, e.g. 30 s after initialTime: |30 - 180| = 150.
-			GameManager.Instance.timerTime = (int)Mathf.Abs(Time.timeSinceLevelLoad - initialTime - lapTime) ;
+			// Remaining seconds, e.g. 30 s after initialTime: 180 - 30 = 150; past the budget it
+			// goes below 1, so game over follows even if a notification held the clock then.
+			GameManager.Instance.timerTime = (int)(lapTime - (Time.timeSinceLevelLoad - initialTime)) ;
 			// The gauge turns one degree per remaining second, e.g. 150 gives -150 degrees about
 			// z.
 			GameObject.Find("FuelGuage").transform.localRotation = Quaternion.Euler (0,0,  -GameManager.Instance.timerTime);
@@ -274,7 +277,7 @@ public class Controlls : MonoBehaviour
 		// time by default.
 		Time.timeScale = 1.0f ;
 		AudioListener.pause = false ;
-		iTween.MoveTo(dialogBox, iTween.Hash("position", new Vector3(-8, dialogBox.transform.position.y, dialogBox.transform.position.z), "easeType", "islocal", true, iTween.EaseType.easeOutBounce, "time", 0.5f, "onComplete", "resetFinalDialog", "oncompletetarget", gameObject));
+		iTween.MoveTo(dialogBox, iTween.Hash("position", new Vector3(-8, dialogBox.transform.position.y, dialogBox.transform.position.z), "islocal", true, "easeType", iTween.EaseType.easeOutBounce, "time", 0.5f, "onComplete", "resetFinalDialog", "oncompletetarget", gameObject));
 		// Removes the component that showDialog added, so pause and resume stay paired.
 		GameObject.Destroy(GameObject.Find("ResettingObject").GetComponent("FinalSceneAds")) ;
 	}

@@ -91,6 +91,8 @@ public class AdsHandler
 
     {
         //Create banner for Admob ads
+        if(banner != null)
+            banner.Destroy() ;
 
         banner= new BannerView(lcGPAdmobBanner, AdSize.Banner,AdPosition.Top) ;
 
@@ -108,6 +110,8 @@ public class AdsHandler
 
     public void InitializeAdmobInterstitial()
     {
+        if(interstitial != null)
+            interstitial.Destroy() ;
         interstitial = new InterstitialAd(lcGPAdmobIntstl) ;
 		
         interstitial.LoadAd(createAdRequest());
@@ -130,7 +134,8 @@ public class AdsHandler
     //this fun is used to display leadbolt alert on the given scene
     public void ShowLeadboltAlert()
     {
-        obj.Call("showAlert", lcGPLbAlert);
+        if(obj != null)
+            obj.Call("showAlert", lcGPLbAlert);
     }
     //this fun is used to display leadbolt interestial on the given scene
     public void ShowLeadboltInterstitial()
