@@ -90,9 +90,9 @@ public class AdsHandler
     public void InitializeAdmobBanner()
 
     {
-        //Create banner for Admob ads
         if(banner != null)
             banner.Destroy() ;
+        //Create banner for Admob ads
 
         banner= new BannerView(lcGPAdmobBanner, AdSize.Banner,AdPosition.Top) ;
 
