@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-using Boo.Lang;
-using UnityScript.Lang;
 [System.Serializable]
 public class Controlls : MonoBehaviour
 {

@@ -8,9 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace Boo.Lang { }
-namespace UnityScript.Lang { }
-
 namespace UnityEngine
 {
 	public class Object
