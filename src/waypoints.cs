@@ -36,20 +36,20 @@ public class waypoints : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider c){
-		if (((GameObject)c.collider.gameObject) == ((GameObject)target[waypoint].gameObject))  {//only npc will trigger with tgr
+		if (c.collider.gameObject == target[waypoint].gameObject)  {//only npc will trigger with tgr
 			
 			temp.gameObject.SetActive(false);
 			
 			waypoint++;
 			
 			
-			if(waypoint == ((int)target.Length))
+			if(waypoint == target.Length)
 			{		
 				waypoint = 0;			
 			}
 			
 			target[waypoint].gameObject.SetActive(true);
-		} else if (((GameObject)c.collider.gameObject).name.Contains("Car") || ((GameObject)c.collider.gameObject).name.Contains("Body")) { // body that is playerm car
+		} else if (c.collider.gameObject.name.Contains("Car") || c.collider.gameObject.name.Contains("Body")) { // body that is playerm car
 			Debug.Log("Car_2 collides");
 			isMov = false;
 		}
@@ -57,7 +57,7 @@ public class waypoints : MonoBehaviour {
 	}
 	
 	void OnTriggerExit(Collider c){
-		if (((GameObject)c.collider.gameObject).name.Contains("Car") || ((GameObject)c.collider.gameObject).name.Contains("Body")) {
+		if (c.collider.gameObject.name.Contains("Car") || c.collider.gameObject.name.Contains("Body")) {
 			isMov = true;
 		}
 	}
