@@ -311,8 +311,8 @@ public class Controlls : MonoBehaviour
 	}
 
 	public virtual  IEnumerator  CheckTaskCompletion (){
-		var frontWheel = new Vector3(this.frontWheel.transform.position.x,this.frontWheel.transform.position.y,this.frontWheel.transform.position.z) ;
-		var rareWheel = new Vector3(this.rareWheel.transform.position.x,this.rareWheel.transform.position.y,this.rareWheel.transform.position.z) ;
+		var frontWheel = this.frontWheel.transform.position ;
+		var rareWheel = this.rareWheel.transform.position ;
 		if(!GameManager.Instance.isTheifCaught && GameManager.Instance.countingStatus)
 		{
 			// Both wheels must be inside the zone, so the whole car has to be parked there, not
