@@ -402,7 +402,7 @@ public class Controlls : MonoBehaviour
 	/// Both pause and game over block the driving inputs.
 	/// </summary>
 	public virtual  bool  isGamePaused (){
-		return (GameManager.Instance.pauseStatus || GameManager.Instance.gameoverStatus) ? true : false ;
+		return GameManager.Instance.pauseStatus || GameManager.Instance.gameoverStatus ;
 	}
 
 	public virtual  void  loadCars ( int num  ){
